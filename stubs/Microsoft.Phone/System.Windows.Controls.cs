@@ -1,7 +1,6 @@
 // Stand-in for Silverlight's System.Windows.Controls on Windows Phone 8: the controls that the views use.
 using System.Collections.Generic;
 using System.Linq;
-using System.Windows.Navigation;
 using Microsoft.Phone.Controls;
 
 namespace System.Windows.Controls

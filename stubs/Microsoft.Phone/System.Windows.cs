@@ -25,7 +25,7 @@ namespace System.Windows
         public event EventHandler<ApplicationUnhandledExceptionEventArgs> UnhandledException;
 
         // Raises UnhandledException; true when a handler marked it handled
-        internal bool OnUnhandledException(Exception exception)
+        internal bool OnUnhandledException()
         {
             var e = new ApplicationUnhandledExceptionEventArgs();
             UnhandledException?.Invoke(this, e);

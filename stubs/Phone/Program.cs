@@ -75,7 +75,7 @@ public static class Program
         {
             action();
         }
-        catch (Exception exception) when (!app.OnUnhandledException(exception))
+        catch (Exception exception) when (!app.OnUnhandledException())
         {
             Console.WriteLine($"The app stopped: {exception.GetType().Name}: {exception.Message}");
             return false;
