@@ -223,7 +223,8 @@ namespace lifeClock
             }
 
             // if years are greater than the current year or less than 1900, force it back to 1900
-            int year = int.Parse(yearTextbox.Text);
+            int year;
+            int.TryParse(yearTextbox.Text, out year);
             if (year > DateTime.Now.Year || year < 1900)
             {
                 yearTextbox.Text = "1900";
@@ -251,7 +252,8 @@ namespace lifeClock
                 monthTextbox.Text = "1";
             }
             // if month greater than 12 or less than 1, force it back to 1
-            int month = int.Parse(monthTextbox.Text);
+            int month;
+            int.TryParse(monthTextbox.Text, out month);
             if (month > 12 || month < 1)
             {
                 monthTextbox.Text = "1";
@@ -279,7 +281,8 @@ namespace lifeClock
                 dayTextbox.Text = "1";
             }
             // if day greater than 31 or less than 1, force it back to 1
-            int day = int.Parse(dayTextbox.Text);
+            int day;
+            int.TryParse(dayTextbox.Text, out day);
             if (day > 31 || day < 1)
             {
                 dayTextbox.Text = "1";

@@ -72,7 +72,8 @@ namespace lifeClock.Tests
             var entries = new[]
             {
                 ("monthTextbox", "13", "1"), ("monthTextbox", "", "1"), ("dayTextbox", "1.5", "1"), ("dayTextbox", "40", "1"),
-                ("yearTextbox", "1899", "1900"), ("yearTextbox", (DateTime.Now.Year + 1).ToString(), "1900")
+                ("yearTextbox", "1899", "1900"), ("yearTextbox", (DateTime.Now.Year + 1).ToString(), "1900"),
+                ("yearTextbox", "19a0", "1900"), ("monthTextbox", "99999999999", "1"), ("dayTextbox", "x", "1")
             };
             foreach (var (box, typed, shown) in entries)
             {
