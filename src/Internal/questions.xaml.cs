@@ -176,7 +176,7 @@ namespace lifeClock
             birthDay = Math.Min(birthDay, DateTime.DaysInMonth(birthYear, birthMonth));
 
             //Create birth date
-            DateTime currentTime = new DateTime (birthYear, birthMonth, birthDay);
+            DateTime birthDate = new DateTime (birthYear, birthMonth, birthDay);
 
             // Get years, months, and days added.
             int yearsAdded = Convert.ToInt32(lifeAdjustment); //Remove decimals
