@@ -180,8 +180,8 @@ namespace lifeClock
 
             // Get years, months, and days added.
             int yearsAdded = Convert.ToInt32(lifeAdjustment); //Remove decimals
-            int monthsAdded = Convert.ToInt32(0);
-            int daysAdded = Convert.ToInt32(0);
+            int monthsAdded = 0;
+            int daysAdded = 0;
 
             //add them to birthday
             int newYear = birthYear + yearsAdded;
