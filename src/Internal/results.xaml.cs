@@ -22,7 +22,7 @@ namespace lifeClock
             if (this.NavigationContext.QueryString.TryGetValue("numberOfDays", out daysLeft))
             {
                 string yearsLeft = (int.Parse(daysLeft) / 365).ToString();
-                (this.textBlock1).Text = string.Format("You have {0} days left to live!\nThat's about {1} years!", daysLeft, yearsLeft);
+                this.textBlock1.Text = string.Format("You have {0} days left to live!\nThat's about {1} years!", daysLeft, yearsLeft);
                 if (int.Parse(daysLeft) < 0)
                 {
                     this.textBlock2.Text = "Wow! That's how many days you've beat the odds by, continue to stay healthy!";
@@ -41,7 +41,7 @@ namespace lifeClock
             EmailComposeTask emailTask = new EmailComposeTask();
             //set the subject, body of the email
             emailTask.Subject = "Results from the Life Calculator";
-            emailTask.Body = (string.Format("{0}\n{1} \n \n This was sent from the Life Calculator app. http://lifecalc.example/app @SolnoVel",this.textBlock1.Text,this.textBlock2.Text));
+            emailTask.Body = string.Format("{0}\n{1} \n \n This was sent from the Life Calculator app. http://lifecalc.example/app @SolnoVel",this.textBlock1.Text,this.textBlock2.Text);
             //send the email, the user can edit these before sending
             emailTask.Show();
         }
